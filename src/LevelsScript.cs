@@ -167,9 +167,7 @@ public class LevelsScript : MonoBehaviour
     }
     public void left()
     {
-
-        // count is not changed here, so the next right() continues from the step reached before
-        // this call.
+        count = 0;
         st.SetActive(true);
         nd.SetActive(false);
         rd.SetActive(false);

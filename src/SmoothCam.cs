@@ -24,7 +24,7 @@ public class SmoothCam : MonoBehaviour
     public GameObject d2;
     public GameObject d3;
     public GameObject d4;
-    void Strat()
+    void Start()
     {
         Time.timeScale = 1;
     }

@@ -11,7 +11,7 @@ public class SmoothCam1 : MonoBehaviour
     public float height;
     public float positionDamping;
     public float rotationDamping;
-    void Strat()
+    void Start()
     {
         Time.timeScale = 1;
     }
