@@ -42,7 +42,7 @@ public static class Scenes
     /// <summary>MenuScene, or without the main menu's script and showing the selection, LevelsScene.</summary>
     static void Menu(bool withMenu)
     {
-        var canvas = Make("MainMenuCanvas", null, withMenu);
+        var canvas = Make("MainMenuCanvas");
         var mainMenu = Make("MainMenu", canvas, withMenu);
         var cam1 = Make("Cam1", null, withMenu, 0, 2, -8);
         var cam2 = Make("Cam2", null, !withMenu, 0, 1, -3);
@@ -56,10 +56,10 @@ public static class Scenes
         smoothCam.selectAnimal = Enumerable.Range(1, 4).Select(k => Make("Horse" + k, raceEnv, true, 4 * (k - 1))).ToArray();
         var infos = Enumerable.Range(1, 4).Select(k => Make("Info" + k, selection)).ToArray();
         (smoothCam.dragon1, smoothCam.d2, smoothCam.d3, smoothCam.d4) = (infos[0], infos[1], infos[2], infos[3]);
-        Button("RightArrow", selection, cam2);
-        Button("LeftArrow", selection, cam2);
-        Button("Go", selection, levelsObject);
-        Button("Back", selection, levelsObject);
+        Button("RightArrow", raceEnv, cam2);
+        Button("LeftArrow", raceEnv, cam2);
+        Button("Go", raceEnv, levelsObject);
+        Button("Back", raceEnv, levelsObject);
 
         if (withMenu)
         {
@@ -104,7 +104,7 @@ public static class Scenes
         }
         (levels.BgGoals, levels.Bggoal, levels.bgLevels, levels.Panel) =
             (Make("BgGoals", levelsObject), Make("Bggoal", levelsObject), Make("bgLevels", levelsObject), Make("Panel", levelsObject));
-        (levels.maincam, levels.Cam, levels.raceenv, levels.HorseSlectn) = (cam1, cam2, raceEnv, selection);
+        (levels.maincam, levels.Cam, levels.raceenv, levels.HorseSlectn) = (cam2, cam2, raceEnv, selection);
         (levels.MainMenu, levels.MainMenuCanvas, levels.Uiroot) = (mainMenu, canvas, uiRoot);
     }
 
