@@ -109,8 +109,7 @@ public static class Program
                     return;
                 }
             }
-            Engine.Invoke(script, method, arguments);
-            Engine.Frame();
+            Engine.Frame(() => Engine.Invoke(script, method, arguments));
             return;
         }
         Console.WriteLine(name + " has no " + methodName + (argument == null ? "" : " taking " + argument));

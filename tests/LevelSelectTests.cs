@@ -50,7 +50,7 @@ public class LevelSelectTests : Play
     {
         PlayerPrefs.SetInt("opl", 4);
         PlayerPrefs.SetInt("locii", 3);
-        Do("click Play play");
+        Do("click Play play", "wait 0.1");
         for (int n = 1; n <= 30; n++)
         {
             Assert.Equal(n > 5, Object("Lock" + n).activeSelf);

@@ -94,8 +94,8 @@ namespace UnityEngine
             buildScene?.Invoke(Application.loadedLevelName);
         }
 
-        /// <summary>Runs one frame of 1/60 s of unscaled time.</summary>
-        public static void Frame()
+        /// <summary>Runs one frame of 1/60 s of unscaled time; a tap, if any, is handled before the Updates, as Unity's UI does.</summary>
+        public static void Frame(Action tap = null)
         {
             frameCount++;
             Input.down.UnionWith(Input.pressed);
@@ -114,6 +114,7 @@ namespace UnityEngine
                 Call(script, "Start");
             }
             Physics.Step();
+            tap?.Invoke();
             foreach (var script in Live().Where(Running))
             {
                 Call(script, "Update");
@@ -124,7 +125,7 @@ namespace UnityEngine
                 {
                     routines.Remove(routine);
                 }
-                else if (routine.yieldedFrame < frameCount && routine.resumeAt <= Time.time)
+                else if (routine.yieldedFrame < frameCount && routine.resumeAt <= Time.time + 0.001f)
                 {
                     routine.Step();
                 }
