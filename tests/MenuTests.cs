@@ -25,7 +25,7 @@ public class MenuTests : Play
     [Fact]
     public void Arrows_cycle_the_horses_and_the_camera_follows_the_chosen_one()
     {
-        Do("click Play play", "click LeftArrow LeftArrow");
+        Do("click Play play", "click LeftArrow LeftArrow", "wait 0.1");
         Assert.Equal(3, PlayerPrefs.GetInt("SelectedAnimal"));
         Assert.True(Showing("Horse4") && Showing("Info4"));
         Assert.False(Showing("Horse1") || Showing("Info1"));

@@ -43,7 +43,7 @@ public class RaceTests : Play
         Assert.DoesNotContain("Ads_Manager.ShowInterstitial", Do("key Escape", "wait 5"));
         Assert.False(Showing("PausePanel") || Showing("CompletePoint"));
 
-        Do("click Next Next");
+        Do("click Next Next", "wait 0.1");
         Assert.Equal("Level2", Application.loadedLevelName);
         Assert.True(Showing("Goal"));
         Assert.Equal(1, Time.timeScale);

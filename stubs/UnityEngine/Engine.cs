@@ -94,7 +94,7 @@ namespace UnityEngine
             buildScene?.Invoke(Application.loadedLevelName);
         }
 
-        /// <summary>Runs one frame of 1/60 s of unscaled time; a tap, if any, is handled before the Updates, as Unity's UI does.</summary>
+        /// <summary>Runs one frame of 1/60 s of unscaled time; a tap, if any, is handled after the scripts' Updates, as by Unity's event system.</summary>
         public static void Frame(Action tap = null)
         {
             frameCount++;
@@ -114,11 +114,11 @@ namespace UnityEngine
                 Call(script, "Start");
             }
             Physics.Step();
-            tap?.Invoke();
             foreach (var script in Live().Where(Running))
             {
                 Call(script, "Update");
             }
+            tap?.Invoke();
             foreach (var routine in routines.ToList())
             {
                 if (!routine.owner.gameObject.activeInHierarchy || !objects.Contains(routine.owner.gameObject))
