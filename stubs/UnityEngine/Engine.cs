@@ -75,6 +75,7 @@ namespace UnityEngine
             objects.Clear();
             routines.Clear();
             destroyed.Clear();
+            Input.pressed.Clear();
             PlayerPrefs.DeleteAll();
             pendingLevel = -1;
             frameCount = 0;
@@ -125,6 +126,7 @@ namespace UnityEngine
                 {
                     routines.Remove(routine);
                 }
+                // A millisecond's slack keeps the float clock's rounding from costing a whole frame.
                 else if (routine.yieldedFrame < frameCount && routine.resumeAt <= Time.time + 0.001f)
                 {
                     routine.Step();

@@ -114,11 +114,20 @@ namespace UnityEngine
         internal int yieldedFrame;
         internal bool done;
 
+        /// <summary>Runs to the next yield; an error ends the coroutine and is logged, as in Unity.</summary>
         internal void Step()
         {
-            if (!steps.MoveNext())
+            try
             {
+                done = !steps.MoveNext();
+            }
+            catch (Exception e)
+            {
+                Debug.LogError(e.GetType().Name + " in coroutine of " + owner.GetType().Name + ": " + e.Message);
                 done = true;
+            }
+            if (done)
+            {
                 return;
             }
             yieldedFrame = Engine.frameCount;
