@@ -19,18 +19,8 @@ namespace UnityEngine
         internal static readonly List<Object> destroyed = new List<Object>();
         internal static int pendingLevel = -1;
 
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-
-        internal static MethodInfo Method(Type type, string name, Type[] parameters)
-        {
-            if (!methods.TryGetValue((type, name), out var method))
-            {
-                method = type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
-                    null, parameters, null);
-                methods[(type, name)] = method;
-            }
-            return method;
-        }
+        internal static MethodInfo Method(Type type, string name, Type[] parameters) =>
+            type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, parameters, null);
 
         /// <summary>Calls a script's method; an error in it is logged and the frame goes on, as in Unity.</summary>
         public static void Invoke(MonoBehaviour script, MethodInfo method, object[] arguments)
@@ -67,13 +57,11 @@ namespace UnityEngine
             objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
         static bool Running(MonoBehaviour script) =>
-            script.started && script.enabled && script.gameObject.activeInHierarchy && objects.Contains(script.gameObject);
+            script.started && script.enabled && script.gameObject.activeInHierarchy;
 
-        /// <summary>Clears the scene, the saved preferences and the clock, as a new run of the game.</summary>
+        /// <summary>Clears the saved preferences, the clock and the sound, as a new run of the game; Load then builds the first scene.</summary>
         public static void Reset()
         {
-            objects.Clear();
-            routines.Clear();
             destroyed.Clear();
             Input.pressed.Clear();
             PlayerPrefs.DeleteAll();

@@ -61,22 +61,16 @@ namespace UnityEngine
         public static string loadedLevelName = "";
         public static bool quit;
 
-        /// <summary>Takes effect at the end of the frame.</summary>
-        public static void LoadLevel(string name)
-        {
-            if (!scenes.Contains(name))
-            {
-                Debug.LogError("Level '" + name + "' is not in the build list");
-                return;
-            }
-            Engine.pendingLevel = scenes.IndexOf(name);
-        }
+        public static void LoadLevel(string name) => Load(scenes.IndexOf(name), name);
 
-        public static void LoadLevel(int index)
+        public static void LoadLevel(int index) => Load(index, index.ToString());
+
+        /// <summary>Takes effect at the end of the frame.</summary>
+        static void Load(int index, string level)
         {
             if (index < 0 || index >= scenes.Count)
             {
-                Debug.LogError("Level " + index + " is not in the build list");
+                Debug.LogError("Level " + level + " is not in the build list");
                 return;
             }
             Engine.pendingLevel = index;
