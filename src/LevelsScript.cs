@@ -89,16 +89,16 @@ public class LevelsScript : MonoBehaviour
     
     void Update()
     {
-        // Read every frame. Only an exact value of 1, 2 or 3 turns on its Play object, so 3 shows
-        // Play3 alone and not Play1 or Play2.
+        // Read every frame. A value of 1, 2 or 3 turns on its Play object and every earlier one, so
+        // 3 shows Play1, Play2 and Play3.
         b = PlayerPrefs.GetInt("locii");
-        if (b == 1)
+        if (b >= 1)
         {
             // Objects are only switched on here and never off, so a value that goes down later
             // leaves earlier Play objects showing.
             Play1.SetActive(true);
         }
-        if (b == 2)
+        if (b >= 2)
         {
             Play2.SetActive(true);
         }

@@ -49,14 +49,14 @@ public class LevelSelectTests : Play
     public void Saved_progress_unlocks_levels_and_play_objects()
     {
         PlayerPrefs.SetInt("opl", 4);
-        PlayerPrefs.SetInt("locii", 3);
+        PlayerPrefs.SetInt("locii", 2);
         Do("click Play play", "wait 0.1");
         for (int n = 1; n <= 30; n++)
         {
             Assert.Equal(n > 5, Object("Lock" + n).activeSelf);
         }
-        Assert.True(Showing("Play3"));
-        Assert.False(Showing("Play1") || Showing("Play2"));
+        Assert.True(Showing("Play1") && Showing("Play2"));
+        Assert.False(Showing("Play3"));
         Do("click Go Go", "click Mode1 mode1");
         Assert.Contains("covered by Lock6", Do("click Level6 level6"));
         Assert.Equal("MenuScene", Application.loadedLevelName);
