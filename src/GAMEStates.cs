@@ -32,7 +32,7 @@ public class GAMEStates : MonoBehaviour
 	}
 	void Start ()
 	{
-		counter1 = 0;
+		resultFrames = 0;
 		Ads_Manager.ADMOB_INT_REQUEST();
 
 	}
@@ -51,17 +51,17 @@ public class GAMEStates : MonoBehaviour
 		StartCoroutine ("goo");
 	}
 
-	private int counter1;
+	private int resultFrames;
 	// Update is called once per frame
 	void Update ()
 	{
 		// Zero means idle; isfailed or isfinish set it to 1, and it then counts frames, so the
 		// result panel appears on the 50th Update, about 0.8 s at 60 fps.
-		if(counter1>0)
+		if(resultFrames>0)
 		{
-			counter1++;
-			if (counter1 == 50) {
-				counter1 = 0;
+			resultFrames++;
+			if (resultFrames == 50) {
+				resultFrames = 0;
 				// Raising the pause flag here also mutes audio and freezes time one second later,
 				// behind the result panel.
 				ispauseActive=true;
@@ -118,13 +118,13 @@ public class GAMEStates : MonoBehaviour
 	}
 	public void isfailed()
 	{
-		// The zero check lets only the first fail or finish in a race take effect, since counter1
-		// stays nonzero until the panel shows.
-		if(counter1==0)
+		// The zero check lets only the first fail or finish in a race take effect, since
+		// resultFrames stays nonzero until the panel shows.
+		if(resultFrames==0)
 		{
 			canvesbtn.SetActive (false);
 			butttons.SetActive (false);
-			counter1=1;
+			resultFrames=1;
 			isfail=true;
 			StartCoroutine ("wait");
 		}
@@ -144,7 +144,7 @@ public class GAMEStates : MonoBehaviour
             PlayerPrefs.SetInt("locii", 3);
         }
         // Same once-only guard as isfailed; the "locii" writes above run on every call.
-        if (counter1 == 0)
+        if (resultFrames == 0)
         {
             if(Application.loadedLevelName!="Level30")
             {
@@ -155,7 +155,7 @@ public class GAMEStates : MonoBehaviour
                     PlayerPrefs.SetInt("opl", Application.loadedLevel);
                 }
             }
-            counter1 = 1;
+            resultFrames = 1;
             StartCoroutine("wait");
             iscom = true;
             butttons.SetActive(false);
