@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using JSONObject = System.Collections.Hashtable;
 using UnityEngine;
 
 /// <summary>
