@@ -170,8 +170,7 @@ public class SmoothCam : MonoBehaviour
                     case "Horse2":
                         PlayerPrefs.SetInt("SelectedAnimal", 1);
                         // "locii" is only read for logging here and does not block the selection.
-                        int a = PlayerPrefs.GetInt("locii");
-                        if (a == 2)
+                        if (PlayerPrefs.GetInt("locii") == 2)
                         {
                             print("good");
                         }
@@ -182,9 +181,7 @@ public class SmoothCam : MonoBehaviour
                         break;
                     case "Horse3":
                       
-                        int b;
-                        b = PlayerPrefs.GetInt("locii1");
-                        if (b == 2)
+                        if (PlayerPrefs.GetInt("locii1") == 2)
                         {
                             print("good1");
                         }
@@ -197,9 +194,7 @@ public class SmoothCam : MonoBehaviour
                         break;
                     case "Horse4":
                        
-                        int c;
-                        c = PlayerPrefs.GetInt("locii2");
-                        if (c == 2)
+                        if (PlayerPrefs.GetInt("locii2") == 2)
                         {
                             print("good1");
                         }
