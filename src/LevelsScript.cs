@@ -95,7 +95,7 @@ public class LevelsScript : MonoBehaviour
         if (b >= 1)
         {
             // Objects are only switched on here and never off, so a value that goes down later
-            // leaves earlier Play objects showing.
+            // leaves the higher Play objects showing.
             Play1.SetActive(true);
         }
         if (b >= 2)

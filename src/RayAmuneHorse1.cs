@@ -27,8 +27,8 @@ public class RayAmuneHorse1 : MonoBehaviour
             // Exact, case-sensitive name match. Other colliders in front of the horse are ignored.
             if (hit.collider.name == "CompletePoint")
             {
-                // Static, so it is shared by all instances. It stays 1 after the first hit, as
-                // nothing shown resets it.
+                // Static, so it is shared by all instances. It stays 1 after the first hit, until
+                // GAMEStates.resetvalue clears it.
                 i = 1;
             }
         }
